@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.SocialPlatforms;
 
 /// <summary>
 /// Collection menu where unlocked stage buttons dim on press, then open CollectinDetail on release
