@@ -162,11 +162,11 @@ public class GameMaster : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Destroys the enemies not yet hit in the current wave, from index nextNumber up to
-	/// numcount-1.
+	/// Destroys the enemies not yet hit in the current wave, from the current target at index
+	/// nextNumber-1 up to numcount-1.
 	/// </summary>
 	void initEnemie(){
-		for (int i = nextNumber; i < numcount; i++) {
+		for (int i = nextNumber-1; i < numcount; i++) {
 			Destroy (enemies[i]);
 		}
 	}
