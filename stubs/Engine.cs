@@ -100,10 +100,11 @@ namespace UnityEngine
 		{
 			Time.deltaTime = seconds * Time.timeScale;
 			List<MonoBehaviour> scripts = Scripts();
+			Routine[] waiting = routines.ToArray();
 			foreach (MonoBehaviour s in scripts)
 				if (!s.started && Live(s)) { s.started = true; Call(s, "Start"); }
 			foreach (MonoBehaviour s in scripts) if (Live(s)) Call(s, "Update");
-			foreach (Routine r in routines.ToArray())
+			foreach (Routine r in waiting)
 			{
 				if (!Live(r.owner)) routines.Remove(r);
 				else if ((r.wait -= Time.deltaTime) <= 1e-5f) Step(r);
