@@ -17,9 +17,9 @@ public class AndroidBackBtn : MonoBehaviour {
 	void Update()
 	{
 		
-			// GetKey is true on every frame the key is held, so showExitDialog is called once per
-			// held frame, not once per press.
-			if (Input.GetKey(KeyCode.Home)||Input.GetKey(KeyCode.Escape)||Input.GetKey(KeyCode.Menu))
+			// GetKeyDown is true only on the frame the key goes down, so showExitDialog is called
+			// once per press.
+			if (Input.GetKeyDown(KeyCode.Home)||Input.GetKeyDown(KeyCode.Escape)||Input.GetKeyDown(KeyCode.Menu))
 			{
 				
 			AndroidJavaClass Sample = new AndroidJavaClass("com.garvolio.aidplugin.AidPlugin");
