@@ -180,10 +180,10 @@ namespace UnityEngine
 			return result;
 		}
 
-		internal static void Send(GameObject o, string name, object[] args, bool needed)
+		internal static void Send(GameObject o, string name, object[] args)
 		{
 			MonoBehaviour[] receivers = o.components.OfType<MonoBehaviour>().Where(s => Methods(s.GetType(), name).Length > 0).ToArray();
-			if (receivers.Length == 0 && needed) Write("error: SendMessage " + name + " has no receiver!");
+			if (receivers.Length == 0) Write("error: SendMessage " + name + " has no receiver!");
 			foreach (MonoBehaviour s in receivers) Call(s, name, args);
 		}
 

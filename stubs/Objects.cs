@@ -85,12 +85,12 @@ namespace UnityEngine
 
 		public void SendMessage(string methodName)
 		{
-			Engine.Send(this, methodName, new object[0], true);
+			Engine.Send(this, methodName, new object[0]);
 		}
 
 		public void SendMessage(string methodName, object value)
 		{
-			Engine.Send(this, methodName, new[] { value }, true);
+			Engine.Send(this, methodName, new[] { value });
 		}
 
 		public static GameObject Find(string name)

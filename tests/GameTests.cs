@@ -25,7 +25,7 @@ public class GameTests : Play
 	// Taps the next enemy, the rapid-tap button or the splash to the next stage, until the score is reached.
 	static void PlayTo(int score)
 	{
-		while (GameinfoScript.getScore() < score)
+		while (GameinfoScript.getScore() < score && Engine.scene == "GameScene")
 		{
 			GameObject splash = Find("specialSplash");
 			if (Find("rendaBtn") != null) Run("tap rendaBtn");
@@ -186,7 +186,7 @@ public class GameTests : Play
 		Assert.Equal(1, PlayerPrefs.GetInt("colkey5"));
 		Assert.Equal(1, PlayerPrefs.GetInt("colkey6"));
 		PlayTo(401);
-		while (Find("specialSplash") == null) Run("wait 0.1");
+		for (int i = 0; i < 100 && Find("specialSplash") == null; i++) Run("wait 0.1");
 		Assert.Equal("back5_win", Texture("specialSplash"));
 	}
 
