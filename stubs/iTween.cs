@@ -1,24 +1,10 @@
-// Stand-in for the iTween plug-in: MoveTo only, moving the object in a straight line.
+// Stand-in for the iTween plug-in: MoveTo only, putting the object at the position (its one caller passes time 0).
 using UnityEngine;
 
-public class iTween : MonoBehaviour
+public class iTween
 {
-	Vector3 from, to;
-	float time, done;
-
 	public static void MoveTo(GameObject target, Vector3 position, float time)
 	{
-		if (time <= 0) { target.transform.position = position; return; }
-		iTween tween = target.AddComponent<iTween>();
-		tween.from = target.transform.position;
-		tween.to = position;
-		tween.time = time;
-	}
-
-	void Update()
-	{
-		if (done >= time) return;
-		done += Time.deltaTime;
-		transform.position = from + (to - from) * (done < time ? done / time : 1);
+		target.transform.position = position;
 	}
 }

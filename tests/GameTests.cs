@@ -51,8 +51,8 @@ public class GameTests : Play
 		Assert.Equal(new[] { "1", "2", "3" }, Enemies().Select(e => e.tag));
 		Assert.All(Enemies(), e => Assert.Contains(e.transform.position.x, locationsX));
 		Assert.Equal(3, Enemies().Select(e => e.transform.position.x).Distinct().Count());
-		Assert.Equal("targetNumberStage", Enemies()[0].transform.FindChild("numberStage").renderer.material.name);
-		Assert.Equal("numberStage", Enemies()[1].transform.FindChild("numberStage").renderer.material.name);
+		Assert.Equal("targetNumberStage", Enemies()[0].transform.FindChild("numberStage").gameObject.renderer.material.name);
+		Assert.Equal("numberStage", Enemies()[1].transform.FindChild("numberStage").gameObject.renderer.material.name);
 		Run("wait 1");
 		Assert.InRange(Bar(), 225, 235);
 	}
@@ -68,7 +68,7 @@ public class GameTests : Play
 			Assert.Equal(new[] { "number" + n }, Digits().Select(d => d.renderer.material.name));
 		}
 		Assert.True(first.transform.FindChild("gion").gameObject.active);
-		Assert.EndsWith("Hit", first.transform.FindChild("stand").renderer.material.name);
+		Assert.EndsWith("Hit", first.transform.FindChild("stand").gameObject.renderer.material.name);
 		Assert.Equal("hit", Sound().shot.name);
 		Run("wait 0.1");
 		Assert.Contains(first, Engine.Live());
