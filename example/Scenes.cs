@@ -187,7 +187,8 @@ public static partial class Example
 	{
 		MainCamera("Main Camera", 0, 5);
 		GameObject bg4s = Hidden(Background("bgPlane4s"));
-		Script<splashScene>(Background("bgPlane")).bgplane4s = bg4s;
+		Background("bgPlane");
+		Script<splashScene>(Plane("splash", 0, 0.5f, 0)).bgplane4s = bg4s;
 	}
 
 	static void CollectionScene()

@@ -51,12 +51,12 @@ public class ScoreTests : Play
 	{
 		GameinfoScript.setStage(2);
 		Run("load SplashScene", "wait 1.9");
-		Assert.Equal("splash2", Material("bgPlane"));
+		Assert.Equal("splash2", Material("splash"));
 		Assert.Equal("load SplashScene", LastLoad());
 		Run("wait 0.2");
 		Assert.Equal("load ScoreScene", LastLoad());
 		GameinfoScript.setStage(4);
 		Run("load SplashScene", "wait 0.1");
-		Assert.Equal("bgPlane", Material("bgPlane"));
+		Assert.Equal("splash", Material("splash"));
 	}
 }

@@ -103,6 +103,8 @@ public class TitleTests : Play
 		Run("wait 4.1", "tap 1");
 		Vector3 digit = Digits()[0].transform.position;
 		Assert.Equal(new[] { x, 1, z }, new[] { digit.x, digit.y, digit.z });
+		Run("load SplashScene", "wait 2.1");
+		Assert.Equal("load ScoreScene", LastLoad());
 	}
 
 	[Fact]
