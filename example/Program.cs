@@ -1,5 +1,8 @@
 // Starts the game as the host would: [--screen WxH] [SCENE], then one command a line from standard input.
+// PlayerPrefs are read from prefs.txt beside the build output at start and written back at the end.
 using System;
+using System.IO;
+using System.Linq;
 using UnityEngine;
 
 int width = 720, height = 1280;
@@ -10,7 +13,12 @@ for (int i = 0; i < args.Length; i++)
 	else first = args[i];
 }
 Example.Setup(width, height);
+string saved = Path.Combine(AppContext.BaseDirectory, "prefs.txt");
+if (File.Exists(saved))
+	foreach (string[] entry in File.ReadAllLines(saved).Select(l => l.Split(' ')).Where(e => e.Length == 2))
+		Engine.prefs[entry[0]] = int.Parse(entry[1]);
 Engine.print = Console.WriteLine;
 Engine.Load(first);
 string line;
 while ((line = Console.ReadLine()) != null && Example.Run(line)) { }
+File.WriteAllLines(saved, Engine.prefs.Select(p => p.Key + " " + p.Value));

@@ -21,6 +21,8 @@ namespace UnityEngine
 		public static readonly List<string> log = new List<string>();
 		public static Action<string> print;
 		public static string scene;
+		// PlayerPrefs' stored values, for the host to keep between launches.
+		public static Dictionary<string, int> prefs { get { return PlayerPrefs.ints; } }
 		internal static string next;
 		internal static List<GameObject> doomed = new List<GameObject>();
 		static List<GameObject> objects = new List<GameObject>();
