@@ -15,7 +15,7 @@ for (int i = 0; i < args.Length; i++)
 Example.Setup(width, height);
 string saved = Path.Combine(AppContext.BaseDirectory, "prefs.txt");
 if (File.Exists(saved))
-	foreach (string[] entry in File.ReadAllLines(saved).Select(l => l.Split(' ')).Where(e => e.Length == 2))
+	foreach (string[] entry in File.ReadAllLines(saved).Select(l => l.Split(' ')))
 		Engine.prefs[entry[0]] = int.Parse(entry[1]);
 Engine.print = Console.WriteLine;
 Engine.Load(first);
