@@ -16,8 +16,8 @@ public class resulScore : MonoBehaviour {
 			AndroidJavaClass scoreBoardController = new AndroidJavaClass("com.gogame.gamefeatscoreboardplugin.ScoreBoardAppPlugin");
 			AndroidJavaClass playerCLass = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 			AndroidJavaObject currentActivity = playerCLass.GetStatic<AndroidJavaObject>("currentActivity");
-			scoreBoardController.CallStatic("sendScore",currentActivity,"YOUR_APP_PACKAGE",score.ToString());
-			scoreBoardController.CallStatic("sendHistoryScore",currentActivity,"YOUR_APP_PACKAGE",score.ToString());
+			scoreBoardController.CallStatic("sendScore",currentActivity,"com.boots.hazard",score.ToString());
+			scoreBoardController.CallStatic("sendHistoryScore",currentActivity,"com.boots.hazard",score.ToString());
 		}
 
 		DynamicNumber getScore = new DynamicNumber (

@@ -81,7 +81,7 @@ public class scoreButtonManage : MonoBehaviour
 					AndroidJavaClass scoreBoardController = new AndroidJavaClass("com.gogame.gamefeatscoreboardplugin.ScoreBoardAppPlugin");
 					AndroidJavaClass playerCLass = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 					AndroidJavaObject currentActivity = playerCLass.GetStatic<AndroidJavaObject>("currentActivity");
-					scoreBoardController.CallStatic("showScoreBoard",currentActivity,"YOUR_APP_PACKAGE");
+					scoreBoardController.CallStatic("showScoreBoard",currentActivity,"com.boots.hazard");
 					rnkButton.renderer.material.mainTexture = offTextureRnk;
 					btnRnk_f = false;
 				}

@@ -17,8 +17,8 @@ public class ScoreTests : Play
 		Assert.NotNull(Find("bestScore"));
 		Assert.Equal(new[]
 		{
-			"android com.gogame.gamefeatscoreboardplugin.ScoreBoardAppPlugin.sendScore(activity, YOUR_APP_PACKAGE, 12)",
-			"android com.gogame.gamefeatscoreboardplugin.ScoreBoardAppPlugin.sendHistoryScore(activity, YOUR_APP_PACKAGE, 12)",
+			"android com.gogame.gamefeatscoreboardplugin.ScoreBoardAppPlugin.sendScore(activity, com.boots.hazard, 12)",
+			"android com.gogame.gamefeatscoreboardplugin.ScoreBoardAppPlugin.sendHistoryScore(activity, com.boots.hazard, 12)",
 		}, Logged("android com.gogame"));
 		GameinfoScript.setScore(3);
 		Run("load ScoreScene", "wait 0.1");
@@ -40,7 +40,7 @@ public class ScoreTests : Play
 		Assert.Equal(new[]
 		{
 			"android jp.basicinc.gamefeat.android.sdk.controller.GameFeatAppController.show(activity)",
-			"android com.gogame.gamefeatscoreboardplugin.ScoreBoardAppPlugin.showScoreBoard(activity, YOUR_APP_PACKAGE)",
+			"android com.gogame.gamefeatscoreboardplugin.ScoreBoardAppPlugin.showScoreBoard(activity, com.boots.hazard)",
 		}, Engine.log.Skip(Engine.log.Count - 2));
 		Assert.Equal("offTextureGoodApp", Texture("goodApp"));
 		Assert.Equal("offTextureRnk", Texture("ranking"));
